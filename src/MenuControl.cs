@@ -26,17 +26,15 @@ public class MenuControl : MonoBehaviour
             // For zoom 5 this gives scale (18, 2, 1) and a local y of -4.
             transform.localScale = new Vector3(3.6f, 0.4f, 0.2f) * CORE.GetCameraScale();
             transform.localPosition = new Vector3(0f, -0.8f * CORE.GetCameraScale(), 10);
-            // This block only runs when the mode is 0, so the second branch can never be taken and
-            // GamemodeMemory is only refreshed while editing.
-            if (CORE.GetGamemode() == 0 && GamemodeMemory == 1)
-            {
-                transform.position = new Vector3(transform.position.x, transform.position.y, 10);
-            }
-            else if (CORE.GetGamemode() == 1 && GamemodeMemory == 0)
-            {
-                transform.position = new Vector3(transform.position.x, transform.position.y, -10);
-            }
-            GamemodeMemory = CORE.GetGamemode();
         }
+        if (CORE.GetGamemode() == 0 && GamemodeMemory == 1)
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y, 10);
+        }
+        else if (CORE.GetGamemode() == 1 && GamemodeMemory == 0)
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y, -10);
+        }
+        GamemodeMemory = CORE.GetGamemode();
     }
 }
